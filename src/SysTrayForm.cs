@@ -41,6 +41,8 @@ namespace Fiskalizacija.DOS.SysTray
 			//Add menu to tray icon and show it.
 			trayIcon.ContextMenu = trayMenu;
 			trayIcon.Visible = true;
+			// Set before the handle exists: changing it later recreates the handle and runs OnLoad again.
+			ShowInTaskbar = false;
 		}
 
 		/// <summary>
@@ -49,9 +51,8 @@ namespace Fiskalizacija.DOS.SysTray
 		/// <param name="e"></param>
 		protected override void OnLoad(EventArgs e)
 		{
-			// The form is hidden and kept out of the taskbar, so only the tray icon appears.
-			Visible = false;
-			ShowInTaskbar = false;
+			// The form is hidden once it has been shown, so only the tray icon appears.
+			BeginInvoke((MethodInvoker)(() => Visible = false));
 			this.config = Configuration.Load(currentPath);
 			
 			// With no request file configured, no worker runs and only the menu works.
@@ -137,6 +138,12 @@ namespace Fiskalizacija.DOS.SysTray
 
 		public void ShowBalloon(bool isOk, string message)
 		{
+			// Worker and watcher threads call this; the tray is changed on the UI thread.
+			if (InvokeRequired)
+			{
+				BeginInvoke((MethodInvoker)(() => ShowBalloon(isOk, message)));
+				return;
+			}
 			trayIcon.Visible = true;
 			SetIcon(isOk);
 			if (isOk)
@@ -151,6 +158,11 @@ namespace Fiskalizacija.DOS.SysTray
 
 		public void SetIcon(bool isOk)
 		{
+			if (InvokeRequired)
+			{
+				BeginInvoke((MethodInvoker)(() => SetIcon(isOk)));
+				return;
+			}
 			if (isOk)
 			{
 				trayIcon.Icon = normalIcon;
