@@ -121,6 +121,14 @@ namespace Fiskalizacija.DOS.SysTray
 		// Define the event handlers. 
 		private void OnInputChanged(object source, FileSystemEventArgs e)
 		{
+			// Mono raises the events of one write on several threads at once: the handlers take
+			// turns, and those that come after the request was answered find no file.
+			Monitor.Enter(this.watcher);
+			if (!File.Exists(config.RequestFile))
+			{
+				Monitor.Exit(this.watcher);
+				return;
+			}
 			try
 			{
 				// Events stay off while a request is read, processed and answered, so later events
@@ -177,6 +185,7 @@ namespace Fiskalizacija.DOS.SysTray
 			finally
 			{
 				this.watcher.EnableRaisingEvents = true;
+				Monitor.Exit(this.watcher);
 			}
 		}
 
