@@ -78,10 +78,11 @@ namespace Fiskalizacija.DOS.SysTray
 					configr.ShowDialog(this);
 
 					// A changed configuration needs a new worker built from the reloaded settings,
-					// because watcher, mutex and certificate all come from it.
-					if (configr.NeedsRefresh && this.racunWorker != null)
+					// because watcher, mutex and certificate all come from it. A request file set
+					// for the first time starts one.
+					if (configr.NeedsRefresh && (this.racunWorker != null || !string.IsNullOrEmpty(this.config.RequestFile)))
 					{
-						this.racunWorker.Stop();
+						this.racunWorker?.Stop();
 						this.racunWorker = new RacunWorker(this, Configuration.Load(currentPath));
 					}
 				}

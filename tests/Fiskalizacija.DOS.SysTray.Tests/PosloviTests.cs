@@ -68,6 +68,22 @@ namespace Fiskalizacija.DOS.SysTray.Tests
 				// The worker is restarted from the reloaded file.
 				Pokretanje.Cekaj(() => Pokretanje.Polje(program.Forma, "racunWorker") != stariWorker);
 			}
+			// Started with no request file, the program starts the worker once one is saved.
+			using (Pokretanje program = new Pokretanje(c => c.RequestFile = null))
+			{
+				program.Config.RequestFile = Path.Combine(program.Mapa, "zahtjev.txt");
+				program.Klikni("Namještanja");
+				Form namjestanja = program.OtvorenaForma("ConfigurationForm");
+				Pokretanje.Cekaj(() => program.NaUI(() => Pokretanje.Kontrola(namjestanja, "txtOIB").Text) == "12345678901");
+				program.NaUI(() =>
+				{
+					Pokretanje.Kontrola(namjestanja, "txtRequestFile").Text = program.Config.RequestFile;
+					((Button)Pokretanje.Kontrola(namjestanja, "btnSnimi")).PerformClick();
+				});
+				Pokretanje.Cekaj(() => Pokretanje.Polje(program.Forma, "racunWorker") != null);
+				Pokretanje.Cekaj(() => Pokretanje.Polje(Pokretanje.Polje(program.Forma, "racunWorker"), "watcher") != null);
+				Assert.Matches("^[0-9a-f-]{36};[0-9a-f-]{36};[0-9a-f]{32}$", program.Posalji(Racun("103")));
+			}
 		}
 
 		[Fact]
