@@ -198,15 +198,16 @@ namespace Fiskalizacija.DOS.SysTray
                 }
                 else
                 {
-                    // Stops timing so a failed call does not leave the stopwatch running.
-                    stopWatch.Stop();
+                    // Stops and zeroes timing so a failed call neither leaves the stopwatch running
+                    // nor adds its time to the next send.
+                    stopWatch.Reset();
                     MessageBox.Show(this, @"GREŠKA SLANJA", @"ops", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     btnPosalji.Enabled = true;
                 }
             }
             catch (Exception ex)
             {
-                stopWatch.Stop();
+                stopWatch.Reset();
                 MessageBox.Show(this, ex.Message + "\n" + ex.StackTrace, @"greška", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 btnPosalji.Enabled = true;
             }
