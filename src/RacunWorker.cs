@@ -343,8 +343,8 @@ namespace Fiskalizacija.DOS.SysTray
 				iznosNePodlOporeziv = cols[10];
 			}
 
-			var store = CertificateStore();
-			if (store == null)
+			var certificate = GetCertificate();
+			if (certificate == null)
 			{
 				if (string.IsNullOrEmpty(config.CertificateSubject))
 				{
@@ -427,7 +427,7 @@ namespace Fiskalizacija.DOS.SysTray
 				racun.NakDost = isNakDost;
                 // The ZKI is computed from fields set above, so it must come after them. The 'T'
                 // of the formatted time is replaced by a space.
-                racun.ZastKod = Razno.ZastitniKodIzracun(store, racun.Oib, racun.DatVrijeme.Replace('T', ' '),
+                racun.ZastKod = Razno.ZastitniKodIzracun(certificate, racun.Oib, racun.DatVrijeme.Replace('T', ' '),
                     racun.BrRac.BrOznRac, racun.BrRac.OznPosPr, racun.BrRac.OznNapUr, racun.IznosUkupno);
 				// Logs are named by bill number, with "i" for the request and "o" for the
 				// response.
@@ -458,7 +458,7 @@ namespace Fiskalizacija.DOS.SysTray
 					// becomes 10000.
 					cis.TimeOut = (int)config.Timeout * 1000;
 
-					XmlDocument response = cis.PosaljiRacun(racun, store);
+					XmlDocument response = cis.PosaljiRacun(racun, certificate);
 
 					if (response != null)
 					{
@@ -613,8 +613,8 @@ namespace Fiskalizacija.DOS.SysTray
 		private string obradiRacunXml(string input)
 		{
 			string outputString = formatOdgovor("", "", "");
-            var store = CertificateStore();
-			if (store == null)
+            var certificate = GetCertificate();
+			if (certificate == null)
 			{
 				if (string.IsNullOrEmpty(config.CertificateSubject))
 				{
@@ -670,7 +670,7 @@ namespace Fiskalizacija.DOS.SysTray
 					cis.TimeOut = (int)config.Timeout * 1000;
 
 					// Potpisivanje dokumenta
-					Potpisivanje.PotpisiXmlDokument(document, store);
+					Potpisivanje.PotpisiXmlDokument(document, certificate);
 
 					// Dodavanje SOAP anvelope oko dokumenta koji se šalje
 					XmlDokumenti.DodajSoapEnvelope(ref document);
@@ -716,25 +716,25 @@ namespace Fiskalizacija.DOS.SysTray
 		/// With no subject configured, the certificate comes from the file and password. Otherwise
 		/// it is looked up by subject. It returns null after logging on any failure.
 		/// </summary>
-		private System.Security.Cryptography.X509Certificates.X509Certificate2 CertificateStore()
+		private System.Security.Cryptography.X509Certificates.X509Certificate2 GetCertificate()
 		{
-			System.Security.Cryptography.X509Certificates.X509Certificate2 store = null;
+			System.Security.Cryptography.X509Certificates.X509Certificate2 certificate = null;
 			try
 			{
 				if (string.IsNullOrEmpty(config.CertificateSubject))
 				{
-					store = Potpisivanje.DohvatiCertifikat(config.CertificateFile, config.GetCertificatePass());
+					certificate = Potpisivanje.DohvatiCertifikat(config.CertificateFile, config.GetCertificatePass());
 				}
 				else
 				{
-					store = Potpisivanje.DohvatiCertifikat(config.CertificateSubject);
+					certificate = Potpisivanje.DohvatiCertifikat(config.CertificateSubject);
 				}
 			}
 			catch (Exception exc)
 			{
 				LogError("Greška kod dohvata certifikata: " + exc.Message);
 			}
-			return store;
+			return certificate;
 		}
 
 		private void LogError(string message)
