@@ -462,9 +462,8 @@ namespace Fiskalizacija.DOS.SysTray
 
 					if (response != null)
 					{
-						var result = TipDokumentaEnum.RacunOdgovor;
 						var jir = XmlDokumenti.DohvatiJir(response);
-						var uuid = XmlDokumenti.DohvatiUuid(response, result);
+						var uuid = XmlDokumenti.DohvatiUuid(response, TipDokumentaEnum.RacunOdgovor);
 
 						outputString = formatOdgovor(jir, uuid, racun.ZastKod);
 						// A successful response restores the normal tray icon after an earlier
@@ -686,9 +685,8 @@ namespace Fiskalizacija.DOS.SysTray
 				{
 					try
 					{
-						var result = TipDokumentaEnum.RacunOdgovor;
 						// Preuzimanje UUID-a
-						string uuid = XmlDokumenti.DohvatiUuid(response, result);
+						string uuid = XmlDokumenti.DohvatiUuid(response, TipDokumentaEnum.RacunOdgovor);
 
 						// Preuzimanje JIR-a za prikaz operateru
 						string jir = XmlDokumenti.DohvatiJir(response);
