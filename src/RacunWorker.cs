@@ -375,7 +375,6 @@ namespace Fiskalizacija.DOS.SysTray
 				};
 				if (pdvCols.Length >= 3)
 				{
-					var pdv = new FD.PdvType();
 					for (int i = 0; i < pdvCols.Length; i += 3)
 					{
 						FD.PorezType porez = new FD.PorezType()
@@ -384,13 +383,11 @@ namespace Fiskalizacija.DOS.SysTray
 							Osnovica = pdvCols[i + 1],
 							Iznos = pdvCols[i + 2]
 						};
-						pdv.Porez.Add(porez);
 						racun.Pdv.Add(porez);
 					}
 				}
 				if (pnpCols.Length >= 3)
 				{
-					var pnp = new FD.PdvType();
 					for (int i = 0; i < pnpCols.Length; i += 3)
 					{
 						FD.PorezType porez = new FD.PorezType()
@@ -399,7 +396,6 @@ namespace Fiskalizacija.DOS.SysTray
 							Osnovica = pnpCols[i + 1],
 							Iznos = pnpCols[i + 2]
 						};
-						pnp.Porez.Add(porez);
 						racun.Pnp.Add(porez);
 					}
 				}

@@ -45,13 +45,6 @@ namespace Raverus.FiskalizacijaDEV.Schema
 	}
 
 	[XmlType(Namespace = XmlDokumenti.Ns)]
-	public class PdvType
-	{
-		[XmlElement("Porez")]
-		public List<PorezType> Porez { get; set; } = new List<PorezType>();
-	}
-
-	[XmlType(Namespace = XmlDokumenti.Ns)]
 	public class PorezType
 	{
 		public string Stopa { get; set; }
